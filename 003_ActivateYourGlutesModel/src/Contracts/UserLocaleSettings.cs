@@ -1,0 +1,28 @@
+namespace ActivateYourGlutes.Model.Contracts
+{
+	public class UserLocaleSettings
+	{
+		public string DateFormat { get; set; }
+        public string DateTimeFormat
+        {
+            // Appends a 12-hour time pattern to the date format, with no AM/PM marker.
+            get { return DateFormat + " hh:mm:ss"; }
+        }
+        public string JQueryDateFormat
+        {
+            get
+            {
+                // Only "dd-MM-yyyy" maps to day-first; every other DateFormat, null included,
+                // falls back to the month-first pattern.
+                if (DateFormat == "dd-MM-yyyy")
+                {
+                    return "dd-mm-yy";
+                }
+                return "mm-dd-yy"; 
+            }
+        }
+
+        public UnitOfLength UnitOfLength { get; set; }
+        public UnitOfWeight UnitOfWeight { get; set; }
+	}
+}

@@ -1,7 +1,7 @@
 using System;
 using System.Linq.Expressions;
 using AutoMapper;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using ActivateYourGlutes.Model.Internal;
 using ActivateYourGlutes.Model.Providers;
 
@@ -14,34 +14,39 @@ namespace ActivateYourGlutes.Model
         /// </summary>
         public static void Initialise()
         {
+            Mapper.Initialize(CreateMaps);
+        }
+
+        private static void CreateMaps(IMapperConfigurationExpression cfg)
+        {
             // AutoMapper configuration for the internal to contract entities
-            Mapper.CreateMap<Account, Contracts.Account>();
+            cfg.CreateMap<Account, Contracts.Account>();
             
-            Mapper.CreateMap<Activity, Contracts.Activity>();
+            cfg.CreateMap<Activity, Contracts.Activity>();
 
             // The internal body keeps its measurements in MeasurementSet, so the contract name
             // must be mapped explicitly.
-            Mapper.CreateMap<Body, Contracts.Body>()
+            cfg.CreateMap<Body, Contracts.Body>()
                 .ForMember(bp => bp.Measurements, opt => opt.MapFrom(b => b.MeasurementSet));
 
-            Mapper.CreateMap<Goal, Contracts.Goal>();
+            cfg.CreateMap<Goal, Contracts.Goal>();
 
             // LocalisedValue is computed from Value and the user's settings, so it is not copied.
-            Mapper.CreateMap<Measurement, Contracts.Measurement>()
+            cfg.CreateMap<Measurement, Contracts.Measurement>()
                 .ForMember(m => m.LocalisedValue, opt => opt.Ignore());
 
-            Mapper.CreateMap<MeasurementType, Contracts.MeasurementType>();
+            cfg.CreateMap<MeasurementType, Contracts.MeasurementType>();
 
-            Mapper.CreateMap<UnitOfLength, Contracts.UnitOfLength>();
+            cfg.CreateMap<UnitOfLength, Contracts.UnitOfLength>();
 
-            Mapper.CreateMap<UnitOfWeight, Contracts.UnitOfWeight>();
+            cfg.CreateMap<UnitOfWeight, Contracts.UnitOfWeight>();
 
             // Inverse maps
-            Mapper.CreateMap<Contracts.MeasurementType, MeasurementType>();
+            cfg.CreateMap<Contracts.MeasurementType, MeasurementType>();
 
             // Custom conversion is needed because the level text must be turned into an enum.
-            Mapper.CreateMap<ErrorLog, Contracts.Error>()
-                .ConvertUsing(ConvertError);
+            cfg.CreateMap<ErrorLog, Contracts.Error>()
+                .ConvertUsing(source => ConvertError(source));
         }
 
         /// <summary>

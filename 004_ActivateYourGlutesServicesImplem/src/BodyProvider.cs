@@ -5,7 +5,8 @@ using System.IO;
 using System.Text;
 using ActivateYourGlutes.Data;
 using ActivateYourGlutes.Infrastructure;
-using ActivateYourGlutes.Services.Model;
+using ActivateYourGlutes.Model.Contracts;
+using ActivateYourGlutes.Model.Providers;
 using AutoMapper;
 using System.Xml;
 using System.Linq;
@@ -159,7 +160,7 @@ namespace ActivateYourGlutes.Services.Implementation
         /// <summary>
         /// Return a collection of measurements for the provided account subject to paging
         /// </summary>
-        public IEnumerable<Model.Body> BodiesForAccount(Account user, int offset, int pageSize)
+        public IEnumerable<Body> BodiesForAccount(Account user, int offset, int pageSize)
         {
 
             List<Data.Model.Body> bodies = 
@@ -170,7 +171,7 @@ namespace ActivateYourGlutes.Services.Implementation
                 .Take(pageSize)
                 .ToList();
 
-            return Mapper.Map<List<Data.Model.Body>, List<Model.Body>>(bodies);
+            return Mapper.Map<List<Data.Model.Body>, List<Body>>(bodies);
         }
 
         /// <summary>
@@ -208,7 +209,7 @@ namespace ActivateYourGlutes.Services.Implementation
             NameValueCollection validationResult = body.Validate();
             if (validationResult != null && validationResult.Count > 0)
             {
-                throw new Data.ValidationException(validationResult);
+                throw new Model.ValidationException(validationResult);
             }
 
             //obtain the primary indicator's measurement value
@@ -298,7 +299,7 @@ namespace ActivateYourGlutes.Services.Implementation
             NameValueCollection validationResult = body.Validate();
             if (validationResult != null && validationResult.Count > 0)
             {
-                throw new Data.ValidationException(validationResult);
+                throw new Model.ValidationException(validationResult);
             }
 
             Data.Model.Activity activity = new Data.Model.Activity()
@@ -377,7 +378,7 @@ namespace ActivateYourGlutes.Services.Implementation
         /// Builds a body holding the latest value of each measurement type for the account, dated
         /// now; returns null if the account has no measurements.
         /// </summary>
-        public Body ConsolidatedBody(Model.Account account)
+        public Body ConsolidatedBody(Account account)
         {
             IRepository<Data.Model.Measurement> mRepository = GetRepository<Data.Model.Measurement>();
 
@@ -420,10 +421,10 @@ namespace ActivateYourGlutes.Services.Implementation
                         .OrderBy(b => b.EntryDate)
                         .ToList();
             
-            return Mapper.Map<List<Data.Model.Body>, List<Model.Body>>(bodies);
+            return Mapper.Map<List<Data.Model.Body>, List<Body>>(bodies);
         }
 
-        public void ToXml(Model.Account forAccount, Stream stream)
+        public void ToXml(Account forAccount, Stream stream)
         {
             // The document is written as UTF-16, which the XML declaration states.
             XmlTextWriter writer = new XmlTextWriter(stream, Encoding.Unicode);
@@ -431,9 +432,9 @@ namespace ActivateYourGlutes.Services.Implementation
             writer.WriteStartDocument();
             writer.WriteStartElement("results");
 
-            IEnumerable<Model.Body> bodies = All(forAccount);
+            IEnumerable<Body> bodies = All(forAccount);
 
-            foreach (Model.Body b in bodies)
+            foreach (Body b in bodies)
             {
                 writer.WriteStartElement("item");
 

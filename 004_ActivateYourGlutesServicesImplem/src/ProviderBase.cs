@@ -4,15 +4,14 @@ using System.Linq;
 using System.Reflection;
 using ActivateYourGlutes.Data;
 using ActivateYourGlutes.Data.Model;
-using ActivateYourGlutes.Services.Filter;
 using ActivateYourGlutes.Infrastructure;
 
-using ServiceModel = ActivateYourGlutes.Services.Model;
+using ServiceModel = ActivateYourGlutes.Model.Contracts;
 
 namespace ActivateYourGlutes.Services.Implementation
 
 {
-    public class ProviderBase<T> : IProviderBase where T : class
+    public class ProviderBase<T> : Model.Providers.IProviderBase where T : class
     {
         private readonly IRepository<T> _repository;
         private readonly IEntityModelFactory _repositoryFactory; 
@@ -53,12 +52,12 @@ namespace ActivateYourGlutes.Services.Implementation
 
                 if (ep == null || mp == null)
                 {
-                    throw new ModelException("Source and/or destination properties do not exist");
+                    throw new Model.ModelException("Source and/or destination properties do not exist");
                 }
 
                 if (ep.PropertyType != mp.PropertyType)
                 {
-                    throw new ModelException("Properties exist on both source and destination but are of differing types");
+                    throw new Model.ModelException("Properties exist on both source and destination but are of differing types");
                 }
 
                 // Each property must exist on both objects with exactly the same declared type, so

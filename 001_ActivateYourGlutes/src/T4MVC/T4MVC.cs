@@ -66,4 +66,29 @@ public class T4MVC_ActionResult : System.Web.Mvc.ActionResult, IT4MVCActionResul
         set { _routeValueDictionary = value; }
     }
 }
+[System.CodeDom.Compiler.GeneratedCode("T4MVC", "2.0")]
+public interface IT4MVCActionResult
+{
+    string Controller { get; set; }
+    string Action { get; set; }
+    System.Web.Routing.RouteValueDictionary RouteValueDictionary { get; set; }
+}
+
+namespace System.Web.Mvc
+{
+    [System.CodeDom.Compiler.GeneratedCode("T4MVC", "2.0")]
+    [System.Diagnostics.DebuggerNonUserCode]
+    public static class T4Extensions
+    {
+        public static void InitMVCT4Result(this IT4MVCActionResult result, string area, string controller, string action)
+        {
+            result.Controller = controller;
+            result.Action = action;
+            result.RouteValueDictionary = new System.Web.Routing.RouteValueDictionary();
+            result.RouteValueDictionary.Add("Area", area ?? "");
+            result.RouteValueDictionary.Add("Controller", controller);
+            result.RouteValueDictionary.Add("Action", action);
+        }
+    }
+}
 #pragma warning restore 1591

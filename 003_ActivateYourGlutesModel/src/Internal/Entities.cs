@@ -8,8 +8,8 @@ namespace ActivateYourGlutes.Model.Internal
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FeelTheBurn.Model.Internal", Name="MeasurementType")]
-    public partial class MeasurementType : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FeelTheBurn.Model.Internal", Name="MeasurementType")]
+    public partial class MeasurementType : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         /// <summary>
         /// Builds an unattached entity with only the scalar columns set; no owner is assigned, so
@@ -31,7 +31,7 @@ namespace ActivateYourGlutes.Model.Internal
         /// This is the entity key, so once the entity is attached to a context its value identifies
         /// the row and must not be changed.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int MeasurementTypeId
         {
@@ -48,7 +48,7 @@ namespace ActivateYourGlutes.Model.Internal
                 // SetValidValue on a non-nullable int passes the value through; the
                 // Changing/Changed report pair around it is what lets the object context track the
                 // edit.
-                _MeasurementTypeId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _MeasurementTypeId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("MeasurementTypeId");
                 this.OnMeasurementTypeIdChanged();
             }
@@ -57,7 +57,7 @@ namespace ActivateYourGlutes.Model.Internal
         partial void OnMeasurementTypeIdChanging(int value);
         partial void OnMeasurementTypeIdChanged();
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Description
         {
@@ -71,7 +71,7 @@ namespace ActivateYourGlutes.Model.Internal
                 this.ReportPropertyChanging("Description");
                 // Passing false marks the column as non-nullable, so assigning null here throws
                 // instead of storing it; Validate also rejects an empty description.
-                _Description = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Description = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("Description");
                 this.OnDescriptionChanged();
             }
@@ -80,7 +80,7 @@ namespace ActivateYourGlutes.Model.Internal
         partial void OnDescriptionChanging(global::System.String value);
         partial void OnDescriptionChanged();
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Type
         {
@@ -95,7 +95,7 @@ namespace ActivateYourGlutes.Model.Internal
                 // Non-nullable: a null Type throws on assignment. The value is expected to be one
                 // of the single-letter codes Absolute, Percentage, Length or Weight declared
                 // below.
-                _Type = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Type = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("Type");
                 this.OnTypeChanged();
             }
@@ -104,7 +104,7 @@ namespace ActivateYourGlutes.Model.Internal
         partial void OnTypeChanging(global::System.String value);
         partial void OnTypeChanged();
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int DisplayOrder
         {
@@ -118,7 +118,7 @@ namespace ActivateYourGlutes.Model.Internal
                 this.ReportPropertyChanging("DisplayOrder");
                 // Display order is assigned by AddToAccount as one past the highest order visible
                 // to the account, so values are not guaranteed to be unique or contiguous.
-                _DisplayOrder = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DisplayOrder = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("DisplayOrder");
                 this.OnDisplayOrderChanged();
             }
@@ -134,17 +134,17 @@ namespace ActivateYourGlutes.Model.Internal
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkMeasurementToMeasurementType", "Measurement")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkMeasurementToMeasurementType", "Measurement")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.SoapIgnore()]
         [global::System.Xml.Serialization.XmlIgnore()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<Measurement> MeasurementSet
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<Measurement> MeasurementSet
         {
             get
             {
                 // The relationship name and role strings must match the model's association
                 // exactly, or the lookup fails at run time.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Measurement>("FeelTheBurn.Model.Internal.fkMeasurementToMeasurementType", "Measurement");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Measurement>("FeelTheBurn.Model.Internal.fkMeasurementToMeasurementType", "Measurement");
             }
             set
             {
@@ -152,7 +152,7 @@ namespace ActivateYourGlutes.Model.Internal
                 // the relationship manager's collection intact during deserialisation.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Measurement>("FeelTheBurn.Model.Internal.fkMeasurementToMeasurementType", "Measurement", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Measurement>("FeelTheBurn.Model.Internal.fkMeasurementToMeasurementType", "Measurement", value);
                 }
             }
         }
@@ -202,12 +202,12 @@ namespace ActivateYourGlutes.Model.Internal
                 }
                 else if (IsWeight)
                 {
-                    var localisationProvider = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Providers.ILocalisationProvider>();
+                    var localisationProvider = CommonServiceLocator.ServiceLocator.Current.GetInstance<Providers.ILocalisationProvider>();
                     unit = localisationProvider.UnitOfWeight.Unit;
                 }
                 else if (IsLength)
                 {
-                    var localisationProvider = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Providers.ILocalisationProvider>();
+                    var localisationProvider = CommonServiceLocator.ServiceLocator.Current.GetInstance<Providers.ILocalisationProvider>();
                     unit = localisationProvider.UnitOfLength.Unit;
                 }
 
@@ -230,7 +230,7 @@ namespace ActivateYourGlutes.Model.Internal
 
             if (IsWeight)
             {
-                var localisationProvider = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Providers.ILocalisationProvider>();
+                var localisationProvider = CommonServiceLocator.ServiceLocator.Current.GetInstance<Providers.ILocalisationProvider>();
                 var multiplier = localisationProvider.UnitOfWeight.ToKgMultiplier;
                 // Rounding to one decimal happens only in this direction, so a value localised and
                 // then delocalised may differ slightly from the stored value.
@@ -239,7 +239,7 @@ namespace ActivateYourGlutes.Model.Internal
 
             if (IsLength)
             {
-                var localisationProvider = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Providers.ILocalisationProvider>();
+                var localisationProvider = CommonServiceLocator.ServiceLocator.Current.GetInstance<Providers.ILocalisationProvider>();
                 var multiplier = localisationProvider.UnitOfLength.ToMetersMultiplier;
                 return System.Math.Round(value / multiplier, 1);
             }
@@ -261,14 +261,14 @@ namespace ActivateYourGlutes.Model.Internal
 
             if (IsWeight)
             {
-                var localisationProvider = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Providers.ILocalisationProvider>();
+                var localisationProvider = CommonServiceLocator.ServiceLocator.Current.GetInstance<Providers.ILocalisationProvider>();
                 var multiplier = localisationProvider.UnitOfWeight.ToKgMultiplier;
                 return value * multiplier;
             }
 
             if (IsLength)
             {
-                var localisationProvider = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Providers.ILocalisationProvider>();
+                var localisationProvider = CommonServiceLocator.ServiceLocator.Current.GetInstance<Providers.ILocalisationProvider>();
                 var multiplier = localisationProvider.UnitOfLength.ToMetersMultiplier;
                 return value * multiplier;
             }
@@ -345,21 +345,21 @@ namespace ActivateYourGlutes.Model.Internal
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkPrimaryMeasurementType", "Account")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkPrimaryMeasurementType", "Account")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.SoapIgnore()]
         [global::System.Xml.Serialization.XmlIgnore()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<Account> PrimaryAccountSet
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<Account> PrimaryAccountSet
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Account>("FeelTheBurn.Model.Internal.fkPrimaryMeasurementType", "Account");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Account>("FeelTheBurn.Model.Internal.fkPrimaryMeasurementType", "Account");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Account>("FeelTheBurn.Model.Internal.fkPrimaryMeasurementType", "Account", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Account>("FeelTheBurn.Model.Internal.fkPrimaryMeasurementType", "Account", value);
                 }
             }
         }
@@ -367,21 +367,21 @@ namespace ActivateYourGlutes.Model.Internal
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkSecondaryMeasurementType", "Account")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkSecondaryMeasurementType", "Account")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.SoapIgnore()]
         [global::System.Xml.Serialization.XmlIgnore()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<Account> SecondaryAccountSet
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<Account> SecondaryAccountSet
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Account>("FeelTheBurn.Model.Internal.fkSecondaryMeasurementType", "Account");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Account>("FeelTheBurn.Model.Internal.fkSecondaryMeasurementType", "Account");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Account>("FeelTheBurn.Model.Internal.fkSecondaryMeasurementType", "Account", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Account>("FeelTheBurn.Model.Internal.fkSecondaryMeasurementType", "Account", value);
                 }
             }
         }
@@ -389,21 +389,21 @@ namespace ActivateYourGlutes.Model.Internal
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fk_GoalMeasurementType", "Goal")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fk_GoalMeasurementType", "Goal")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.SoapIgnore()]
         [global::System.Xml.Serialization.XmlIgnore()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<Goal> GoalSet
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<Goal> GoalSet
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Goal>("FeelTheBurn.Model.Internal.fk_GoalMeasurementType", "Goal");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Goal>("FeelTheBurn.Model.Internal.fk_GoalMeasurementType", "Goal");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Goal>("FeelTheBurn.Model.Internal.fk_GoalMeasurementType", "Goal", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Goal>("FeelTheBurn.Model.Internal.fk_GoalMeasurementType", "Goal", value);
                 }
             }
         }
@@ -411,7 +411,7 @@ namespace ActivateYourGlutes.Model.Internal
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fk_MeasurementTypeToAccount", "Account")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fk_MeasurementTypeToAccount", "Account")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.SoapIgnore()]
         [global::System.Xml.Serialization.XmlIgnore()]
@@ -421,11 +421,11 @@ namespace ActivateYourGlutes.Model.Internal
             {
                 // Reading .Value yields null for built-in kinds, which have no owner. Elsewhere a
                 // null owner is what marks a kind as shared by all accounts.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Account>("FeelTheBurn.Model.Internal.fk_MeasurementTypeToAccount", "Account").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Account>("FeelTheBurn.Model.Internal.fk_MeasurementTypeToAccount", "Account").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Account>("FeelTheBurn.Model.Internal.fk_MeasurementTypeToAccount", "Account").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Account>("FeelTheBurn.Model.Internal.fk_MeasurementTypeToAccount", "Account").Value = value;
             }
         }
         /// <summary>
@@ -433,18 +433,18 @@ namespace ActivateYourGlutes.Model.Internal
         /// </summary>
         [global::System.ComponentModel.BrowsableAttribute(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<Account> UserDefinedTypeOwnerReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<Account> UserDefinedTypeOwnerReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Account>("FeelTheBurn.Model.Internal.fk_MeasurementTypeToAccount", "Account");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Account>("FeelTheBurn.Model.Internal.fk_MeasurementTypeToAccount", "Account");
             }
             set
             {
                 // A null reference is ignored, in the same way as the collection setters above.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Account>("FeelTheBurn.Model.Internal.fk_MeasurementTypeToAccount", "Account", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Account>("FeelTheBurn.Model.Internal.fk_MeasurementTypeToAccount", "Account", value);
                 }
             }
         }
@@ -461,8 +461,8 @@ namespace ActivateYourGlutes.Model.Internal
     /// 
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FeelTheBurn.Model.Internal", Name="ErrorLog")]
-    public partial class ErrorLog : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FeelTheBurn.Model.Internal", Name="ErrorLog")]
+    public partial class ErrorLog : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     
@@ -496,7 +496,7 @@ namespace ActivateYourGlutes.Model.Internal
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public global::System.Int32 Id
         {
             get
@@ -507,7 +507,7 @@ namespace ActivateYourGlutes.Model.Internal
             {
                 this.OnIdChanging(value);
                 this.ReportPropertyChanging("Id");
-                _Id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("Id");
                 this.OnIdChanged();
             }
@@ -519,7 +519,7 @@ namespace ActivateYourGlutes.Model.Internal
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime Date
         {
@@ -531,7 +531,7 @@ namespace ActivateYourGlutes.Model.Internal
             {
                 this.OnDateChanging(value);
                 this.ReportPropertyChanging("Date");
-                _Date = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Date = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("Date");
                 this.OnDateChanged();
             }
@@ -543,7 +543,7 @@ namespace ActivateYourGlutes.Model.Internal
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Thread
         {
@@ -555,7 +555,7 @@ namespace ActivateYourGlutes.Model.Internal
             {
                 this.OnThreadChanging(value);
                 this.ReportPropertyChanging("Thread");
-                _Thread = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Thread = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("Thread");
                 this.OnThreadChanged();
             }
@@ -567,7 +567,7 @@ namespace ActivateYourGlutes.Model.Internal
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Level
         {
@@ -579,7 +579,7 @@ namespace ActivateYourGlutes.Model.Internal
             {
                 this.OnLevelChanging(value);
                 this.ReportPropertyChanging("Level");
-                _Level = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Level = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("Level");
                 this.OnLevelChanged();
             }
@@ -591,7 +591,7 @@ namespace ActivateYourGlutes.Model.Internal
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Logger
         {
@@ -603,7 +603,7 @@ namespace ActivateYourGlutes.Model.Internal
             {
                 this.OnLoggerChanging(value);
                 this.ReportPropertyChanging("Logger");
-                _Logger = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Logger = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("Logger");
                 this.OnLoggerChanged();
             }
@@ -615,7 +615,7 @@ namespace ActivateYourGlutes.Model.Internal
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Message
         {
@@ -627,7 +627,7 @@ namespace ActivateYourGlutes.Model.Internal
             {
                 this.OnMessageChanging(value);
                 this.ReportPropertyChanging("Message");
-                _Message = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Message = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("Message");
                 this.OnMessageChanged();
             }
@@ -639,7 +639,7 @@ namespace ActivateYourGlutes.Model.Internal
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Exception
         {
@@ -652,7 +652,7 @@ namespace ActivateYourGlutes.Model.Internal
                 this.OnExceptionChanging(value);
                 this.ReportPropertyChanging("Exception");
                 // Passing true allows null here, unlike the other string columns of this entity.
-                _Exception = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Exception = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("Exception");
                 this.OnExceptionChanged();
             }

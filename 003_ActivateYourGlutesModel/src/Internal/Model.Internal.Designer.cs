@@ -4,30 +4,30 @@ namespace ActivateYourGlutes.Model.Internal {
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    public partial class FeelTheBurnEntities : global::System.Data.Objects.ObjectContext {
+    public partial class ActivateYourGlutesEntities : global::System.Data.Entity.Core.Objects.ObjectContext {
         #region Constructors
         
         /// <summary>
-        /// Initializes a new FeelTheBurnEntities object using the connection string found in the 'FeelTheBurnEntities' section of the application configuration file.
+        /// Initializes a new ActivateYourGlutesEntities object using the connection string found in the 'ActivateYourGlutesEntities' section of the application configuration file.
         /// </summary>
-        public FeelTheBurnEntities() : 
-                base("name=FeelTheBurnEntities", "FeelTheBurnEntities") {
+        public ActivateYourGlutesEntities() : 
+                base("name=ActivateYourGlutesEntities", "ActivateYourGlutesEntities") {
             this.OnContextCreated();
         }
         
         /// <summary>
-        /// Initialize a new FeelTheBurnEntities object.
+        /// Initialize a new ActivateYourGlutesEntities object.
         /// </summary>
-        public FeelTheBurnEntities(string connectionString) : 
-                base(connectionString, "FeelTheBurnEntities") {
+        public ActivateYourGlutesEntities(string connectionString) : 
+                base(connectionString, "ActivateYourGlutesEntities") {
             this.OnContextCreated();
         }
         
         /// <summary>
-        /// Initialize a new FeelTheBurnEntities object.
+        /// Initialize a new ActivateYourGlutesEntities object.
         /// </summary>
-        public FeelTheBurnEntities(global::System.Data.EntityClient.EntityConnection connection) : 
-                base(connection, "FeelTheBurnEntities") {
+        public ActivateYourGlutesEntities(global::System.Data.Entity.Core.EntityClient.EntityConnection connection) : 
+                base(connection, "ActivateYourGlutesEntities") {
             this.OnContextCreated();
         }
         #endregion
@@ -38,22 +38,22 @@ namespace ActivateYourGlutes.Model.Internal {
         #region ObjectSet Properties
         
         /// <summary>
-        /// There are no comments for Accounts in the schema.
+        /// There are no comments for AccountSet in the schema.
         /// </summary>
-        public global::System.Data.Objects.ObjectSet<Account> Accounts {
+        public global::System.Data.Entity.Core.Objects.ObjectSet<Account> AccountSet {
             get {
-                if ((this._Accounts == null)) {
-                    this._Accounts = base.CreateObjectSet<Account>("Accounts");
+                if ((this._AccountSet == null)) {
+                    this._AccountSet = base.CreateObjectSet<Account>("AccountSet");
                 }
-                return this._Accounts;
+                return this._AccountSet;
             }
         }
-        private global::System.Data.Objects.ObjectSet<Account> _Accounts;
+        private global::System.Data.Entity.Core.Objects.ObjectSet<Account> _AccountSet;
         
         /// <summary>
         /// There are no comments for UnitOfLengthSet in the schema.
         /// </summary>
-        public global::System.Data.Objects.ObjectSet<UnitOfLength> UnitOfLengthSet {
+        public global::System.Data.Entity.Core.Objects.ObjectSet<UnitOfLength> UnitOfLengthSet {
             get {
                 if ((this._UnitOfLengthSet == null)) {
                     this._UnitOfLengthSet = base.CreateObjectSet<UnitOfLength>("UnitOfLengthSet");
@@ -61,12 +61,12 @@ namespace ActivateYourGlutes.Model.Internal {
                 return this._UnitOfLengthSet;
             }
         }
-        private global::System.Data.Objects.ObjectSet<UnitOfLength> _UnitOfLengthSet;
+        private global::System.Data.Entity.Core.Objects.ObjectSet<UnitOfLength> _UnitOfLengthSet;
         
         /// <summary>
         /// There are no comments for UnitOfWeightSet in the schema.
         /// </summary>
-        public global::System.Data.Objects.ObjectSet<UnitOfWeight> UnitOfWeightSet {
+        public global::System.Data.Entity.Core.Objects.ObjectSet<UnitOfWeight> UnitOfWeightSet {
             get {
                 if ((this._UnitOfWeightSet == null)) {
                     this._UnitOfWeightSet = base.CreateObjectSet<UnitOfWeight>("UnitOfWeightSet");
@@ -74,12 +74,12 @@ namespace ActivateYourGlutes.Model.Internal {
                 return this._UnitOfWeightSet;
             }
         }
-        private global::System.Data.Objects.ObjectSet<UnitOfWeight> _UnitOfWeightSet;
+        private global::System.Data.Entity.Core.Objects.ObjectSet<UnitOfWeight> _UnitOfWeightSet;
         
         /// <summary>
         /// There are no comments for Activities in the schema.
         /// </summary>
-        public global::System.Data.Objects.ObjectSet<Activity> Activities {
+        public global::System.Data.Entity.Core.Objects.ObjectSet<Activity> Activities {
             get {
                 if ((this._Activities == null)) {
                     this._Activities = base.CreateObjectSet<Activity>("Activities");
@@ -87,15 +87,80 @@ namespace ActivateYourGlutes.Model.Internal {
                 return this._Activities;
             }
         }
-        private global::System.Data.Objects.ObjectSet<Activity> _Activities;
+        private global::System.Data.Entity.Core.Objects.ObjectSet<Activity> _Activities;
+        
+        /// <summary>
+        /// There are no comments for MeasurementTypeSet in the schema.
+        /// </summary>
+        public global::System.Data.Entity.Core.Objects.ObjectSet<MeasurementType> MeasurementTypeSet {
+            get {
+                if ((this._MeasurementTypeSet == null)) {
+                    this._MeasurementTypeSet = base.CreateObjectSet<MeasurementType>("MeasurementTypeSet");
+                }
+                return this._MeasurementTypeSet;
+            }
+        }
+        private global::System.Data.Entity.Core.Objects.ObjectSet<MeasurementType> _MeasurementTypeSet;
+        
+        /// <summary>
+        /// There are no comments for ErrorLogSet in the schema.
+        /// </summary>
+        public global::System.Data.Entity.Core.Objects.ObjectSet<ErrorLog> ErrorLogSet {
+            get {
+                if ((this._ErrorLogSet == null)) {
+                    this._ErrorLogSet = base.CreateObjectSet<ErrorLog>("ErrorLogSet");
+                }
+                return this._ErrorLogSet;
+            }
+        }
+        private global::System.Data.Entity.Core.Objects.ObjectSet<ErrorLog> _ErrorLogSet;
+        
+        /// <summary>
+        /// There are no comments for BodySet in the schema.
+        /// </summary>
+        public global::System.Data.Entity.Core.Objects.ObjectSet<Body> BodySet {
+            get {
+                if ((this._BodySet == null)) {
+                    this._BodySet = base.CreateObjectSet<Body>("BodySet");
+                }
+                return this._BodySet;
+            }
+        }
+        private global::System.Data.Entity.Core.Objects.ObjectSet<Body> _BodySet;
+        
+        /// <summary>
+        /// There are no comments for MeasurementSet in the schema.
+        /// </summary>
+        public global::System.Data.Entity.Core.Objects.ObjectSet<Measurement> MeasurementSet {
+            get {
+                if ((this._MeasurementSet == null)) {
+                    this._MeasurementSet = base.CreateObjectSet<Measurement>("MeasurementSet");
+                }
+                return this._MeasurementSet;
+            }
+        }
+        private global::System.Data.Entity.Core.Objects.ObjectSet<Measurement> _MeasurementSet;
+        
+        /// <summary>
+        /// There are no comments for GoalSet in the schema.
+        /// </summary>
+        public global::System.Data.Entity.Core.Objects.ObjectSet<Goal> GoalSet {
+            get {
+                if ((this._GoalSet == null)) {
+                    this._GoalSet = base.CreateObjectSet<Goal>("GoalSet");
+                }
+                return this._GoalSet;
+            }
+        }
+        private global::System.Data.Entity.Core.Objects.ObjectSet<Goal> _GoalSet;
         #endregion
         #region AddTo Methods
         
         /// <summary>
-        /// Deprecated Method for adding a new object to the Accounts EntitySet. Consider using the .Add method of the associated ObjectSet&lt;T&gt; property instead.
+        /// Deprecated Method for adding a new object to the AccountSet EntitySet. Consider using the .Add method of the associated ObjectSet&lt;T&gt; property instead.
         /// </summary>
-        public void AddToAccounts(Account account) {
-            base.AddObject("Accounts", account);
+        public void AddToAccountSet(Account account) {
+            base.AddObject("AccountSet", account);
         }
         
         /// <summary>
@@ -118,6 +183,20 @@ namespace ActivateYourGlutes.Model.Internal {
         public void AddToActivities(Activity activity) {
             base.AddObject("Activities", activity);
         }
+        
+        /// <summary>
+        /// Deprecated Method for adding a new object to the MeasurementTypeSet EntitySet. Consider using the .Add method of the associated ObjectSet&lt;T&gt; property instead.
+        /// </summary>
+        public void AddToMeasurementTypeSet(MeasurementType measurementType) {
+            base.AddObject("MeasurementTypeSet", measurementType);
+        }
+        
+        /// <summary>
+        /// Deprecated Method for adding a new object to the GoalSet EntitySet. Consider using the .Add method of the associated ObjectSet&lt;T&gt; property instead.
+        /// </summary>
+        public void AddToGoalSet(Goal goal) {
+            base.AddObject("GoalSet", goal);
+        }
         #endregion
     }
     #endregion
@@ -127,9 +206,9 @@ namespace ActivateYourGlutes.Model.Internal {
     /// No Metadata Documentation available.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FeelTheBurn.Model.Internal", Name="Account")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FeelTheBurn.Model.Internal", Name="Account")]
     [global::System.Serializable()]
-    public partial class Account : global::System.Data.Objects.DataClasses.EntityObject {
+    public partial class Account : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject {
         #region Factory Method
         
         /// <summary>
@@ -153,7 +232,7 @@ namespace ActivateYourGlutes.Model.Internal {
         /// <summary>
         /// There are no comments for Property AccountId in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int AccountId {
             get {
@@ -162,7 +241,7 @@ namespace ActivateYourGlutes.Model.Internal {
             set {
                 this.OnAccountIdChanging(value);
                 this.ReportPropertyChanging("AccountId");
-                this._AccountId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._AccountId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("AccountId");
                 this.OnAccountIdChanged();
             }
@@ -174,7 +253,7 @@ namespace ActivateYourGlutes.Model.Internal {
         /// <summary>
         /// There are no comments for Property Username in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Username {
             get {
@@ -183,7 +262,7 @@ namespace ActivateYourGlutes.Model.Internal {
             set {
                 this.OnUsernameChanging(value);
                 this.ReportPropertyChanging("Username");
-                this._Username = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._Username = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("Username");
                 this.OnUsernameChanged();
             }
@@ -195,7 +274,7 @@ namespace ActivateYourGlutes.Model.Internal {
         /// <summary>
         /// There are no comments for Property DateOfBirth in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime DateOfBirth {
             get {
@@ -204,7 +283,7 @@ namespace ActivateYourGlutes.Model.Internal {
             set {
                 this.OnDateOfBirthChanging(value);
                 this.ReportPropertyChanging("DateOfBirth");
-                this._DateOfBirth = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._DateOfBirth = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("DateOfBirth");
                 this.OnDateOfBirthChanged();
             }
@@ -216,7 +295,7 @@ namespace ActivateYourGlutes.Model.Internal {
         /// <summary>
         /// There are no comments for Property LocalDateFormat in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string LocalDateFormat {
             get {
@@ -225,7 +304,7 @@ namespace ActivateYourGlutes.Model.Internal {
             set {
                 this.OnLocalDateFormatChanging(value);
                 this.ReportPropertyChanging("LocalDateFormat");
-                this._LocalDateFormat = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._LocalDateFormat = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("LocalDateFormat");
                 this.OnLocalDateFormatChanged();
             }
@@ -242,14 +321,14 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkAccountToUnitOfLength", "UnitOfLength")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkAccountToUnitOfLength", "UnitOfLength")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public UnitOfLength UnitOfLength {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.UnitOfLength>("FeelTheBurn.Model.Internal.fkAccountToUnitOfLength", "UnitOfLength").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.UnitOfLength>("FeelTheBurn.Model.Internal.fkAccountToUnitOfLength", "UnitOfLength").Value;
             }
             set {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.UnitOfLength>("FeelTheBurn.Model.Internal.fkAccountToUnitOfLength", "UnitOfLength").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.UnitOfLength>("FeelTheBurn.Model.Internal.fkAccountToUnitOfLength", "UnitOfLength").Value = value;
             }
         }
 
@@ -258,13 +337,13 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.BrowsableAttribute(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<ActivateYourGlutes.Model.Internal.UnitOfLength> UnitOfLengthReference {
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<ActivateYourGlutes.Model.Internal.UnitOfLength> UnitOfLengthReference {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.UnitOfLength>("FeelTheBurn.Model.Internal.fkAccountToUnitOfLength", "UnitOfLength");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.UnitOfLength>("FeelTheBurn.Model.Internal.fkAccountToUnitOfLength", "UnitOfLength");
             }
             set {
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<ActivateYourGlutes.Model.Internal.UnitOfLength>("FeelTheBurn.Model.Internal.fkAccountToUnitOfLength", "UnitOfLength", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<ActivateYourGlutes.Model.Internal.UnitOfLength>("FeelTheBurn.Model.Internal.fkAccountToUnitOfLength", "UnitOfLength", value);
                 }
             }
         }
@@ -274,14 +353,14 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkAccountToUnitOfWeight", "UnitOfWeight")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkAccountToUnitOfWeight", "UnitOfWeight")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public UnitOfWeight UnitOfWeight {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.UnitOfWeight>("FeelTheBurn.Model.Internal.fkAccountToUnitOfWeight", "UnitOfWeight").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.UnitOfWeight>("FeelTheBurn.Model.Internal.fkAccountToUnitOfWeight", "UnitOfWeight").Value;
             }
             set {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.UnitOfWeight>("FeelTheBurn.Model.Internal.fkAccountToUnitOfWeight", "UnitOfWeight").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.UnitOfWeight>("FeelTheBurn.Model.Internal.fkAccountToUnitOfWeight", "UnitOfWeight").Value = value;
             }
         }
 
@@ -290,13 +369,13 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.BrowsableAttribute(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<ActivateYourGlutes.Model.Internal.UnitOfWeight> UnitOfWeightReference {
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<ActivateYourGlutes.Model.Internal.UnitOfWeight> UnitOfWeightReference {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.UnitOfWeight>("FeelTheBurn.Model.Internal.fkAccountToUnitOfWeight", "UnitOfWeight");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.UnitOfWeight>("FeelTheBurn.Model.Internal.fkAccountToUnitOfWeight", "UnitOfWeight");
             }
             set {
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<ActivateYourGlutes.Model.Internal.UnitOfWeight>("FeelTheBurn.Model.Internal.fkAccountToUnitOfWeight", "UnitOfWeight", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<ActivateYourGlutes.Model.Internal.UnitOfWeight>("FeelTheBurn.Model.Internal.fkAccountToUnitOfWeight", "UnitOfWeight", value);
                 }
             }
         }
@@ -306,15 +385,15 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkBodyToAccount", "Body")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkBodyToAccount", "Body")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<Body> BodySet {
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<Body> BodySet {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<ActivateYourGlutes.Model.Internal.Body>("FeelTheBurn.Model.Internal.fkBodyToAccount", "Body");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<ActivateYourGlutes.Model.Internal.Body>("FeelTheBurn.Model.Internal.fkBodyToAccount", "Body");
             }
             set {
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedCollection<ActivateYourGlutes.Model.Internal.Body>("FeelTheBurn.Model.Internal.fkBodyToAccount", "Body", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedCollection<ActivateYourGlutes.Model.Internal.Body>("FeelTheBurn.Model.Internal.fkBodyToAccount", "Body", value);
                 }
             }
         }
@@ -324,15 +403,15 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkActivityToAccount", "Activity")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkActivityToAccount", "Activity")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<Activity> ActivitySet {
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<Activity> ActivitySet {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<ActivateYourGlutes.Model.Internal.Activity>("FeelTheBurn.Model.Internal.fkActivityToAccount", "Activity");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<ActivateYourGlutes.Model.Internal.Activity>("FeelTheBurn.Model.Internal.fkActivityToAccount", "Activity");
             }
             set {
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedCollection<ActivateYourGlutes.Model.Internal.Activity>("FeelTheBurn.Model.Internal.fkActivityToAccount", "Activity", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedCollection<ActivateYourGlutes.Model.Internal.Activity>("FeelTheBurn.Model.Internal.fkActivityToAccount", "Activity", value);
                 }
             }
         }
@@ -342,15 +421,15 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkGoalToAccount", "Goal")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkGoalToAccount", "Goal")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<Goal> GoalSet {
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<Goal> GoalSet {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<ActivateYourGlutes.Model.Internal.Goal>("FeelTheBurn.Model.Internal.fkGoalToAccount", "Goal");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<ActivateYourGlutes.Model.Internal.Goal>("FeelTheBurn.Model.Internal.fkGoalToAccount", "Goal");
             }
             set {
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedCollection<ActivateYourGlutes.Model.Internal.Goal>("FeelTheBurn.Model.Internal.fkGoalToAccount", "Goal", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedCollection<ActivateYourGlutes.Model.Internal.Goal>("FeelTheBurn.Model.Internal.fkGoalToAccount", "Goal", value);
                 }
             }
         }
@@ -360,14 +439,14 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkPrimaryMeasurementType", "MeasurementType")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkPrimaryMeasurementType", "MeasurementType")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public MeasurementType PrimaryMeasurementType {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fkPrimaryMeasurementType", "MeasurementType").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fkPrimaryMeasurementType", "MeasurementType").Value;
             }
             set {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fkPrimaryMeasurementType", "MeasurementType").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fkPrimaryMeasurementType", "MeasurementType").Value = value;
             }
         }
 
@@ -376,13 +455,13 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.BrowsableAttribute(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<ActivateYourGlutes.Model.Internal.MeasurementType> PrimaryMeasurementTypeReference {
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<ActivateYourGlutes.Model.Internal.MeasurementType> PrimaryMeasurementTypeReference {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fkPrimaryMeasurementType", "MeasurementType");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fkPrimaryMeasurementType", "MeasurementType");
             }
             set {
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fkPrimaryMeasurementType", "MeasurementType", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fkPrimaryMeasurementType", "MeasurementType", value);
                 }
             }
         }
@@ -392,14 +471,14 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkSecondaryMeasurementType", "MeasurementType")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkSecondaryMeasurementType", "MeasurementType")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public MeasurementType SecondaryMeasurementType {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fkSecondaryMeasurementType", "MeasurementType").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fkSecondaryMeasurementType", "MeasurementType").Value;
             }
             set {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fkSecondaryMeasurementType", "MeasurementType").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fkSecondaryMeasurementType", "MeasurementType").Value = value;
             }
         }
 
@@ -408,13 +487,13 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.BrowsableAttribute(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<ActivateYourGlutes.Model.Internal.MeasurementType> SecondaryMeasurementTypeReference {
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<ActivateYourGlutes.Model.Internal.MeasurementType> SecondaryMeasurementTypeReference {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fkSecondaryMeasurementType", "MeasurementType");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fkSecondaryMeasurementType", "MeasurementType");
             }
             set {
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fkSecondaryMeasurementType", "MeasurementType", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fkSecondaryMeasurementType", "MeasurementType", value);
                 }
             }
         }
@@ -424,15 +503,15 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fk_MeasurementTypeToAccount", "MeasurementType")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fk_MeasurementTypeToAccount", "MeasurementType")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<MeasurementType> UserDefinedMeasurementTypeSet {
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<MeasurementType> UserDefinedMeasurementTypeSet {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fk_MeasurementTypeToAccount", "MeasurementType");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fk_MeasurementTypeToAccount", "MeasurementType");
             }
             set {
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedCollection<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fk_MeasurementTypeToAccount", "MeasurementType", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedCollection<ActivateYourGlutes.Model.Internal.MeasurementType>("FeelTheBurn.Model.Internal.fk_MeasurementTypeToAccount", "MeasurementType", value);
                 }
             }
         }
@@ -445,9 +524,9 @@ namespace ActivateYourGlutes.Model.Internal {
     /// No Metadata Documentation available.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FeelTheBurn.Model.Internal", Name="UnitOfLength")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FeelTheBurn.Model.Internal", Name="UnitOfLength")]
     [global::System.Serializable()]
-    public partial class UnitOfLength : global::System.Data.Objects.DataClasses.EntityObject {
+    public partial class UnitOfLength : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject {
         #region Factory Method
         
         /// <summary>
@@ -471,7 +550,7 @@ namespace ActivateYourGlutes.Model.Internal {
         /// <summary>
         /// There are no comments for Property UnitOfLengthId in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int UnitOfLengthId {
             get {
@@ -480,7 +559,7 @@ namespace ActivateYourGlutes.Model.Internal {
             set {
                 this.OnUnitOfLengthIdChanging(value);
                 this.ReportPropertyChanging("UnitOfLengthId");
-                this._UnitOfLengthId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._UnitOfLengthId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("UnitOfLengthId");
                 this.OnUnitOfLengthIdChanged();
             }
@@ -492,7 +571,7 @@ namespace ActivateYourGlutes.Model.Internal {
         /// <summary>
         /// There are no comments for Property Unit in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Unit {
             get {
@@ -501,7 +580,7 @@ namespace ActivateYourGlutes.Model.Internal {
             set {
                 this.OnUnitChanging(value);
                 this.ReportPropertyChanging("Unit");
-                this._Unit = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._Unit = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("Unit");
                 this.OnUnitChanged();
             }
@@ -513,7 +592,7 @@ namespace ActivateYourGlutes.Model.Internal {
         /// <summary>
         /// There are no comments for Property Description in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Description {
             get {
@@ -522,7 +601,7 @@ namespace ActivateYourGlutes.Model.Internal {
             set {
                 this.OnDescriptionChanging(value);
                 this.ReportPropertyChanging("Description");
-                this._Description = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._Description = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("Description");
                 this.OnDescriptionChanged();
             }
@@ -534,7 +613,7 @@ namespace ActivateYourGlutes.Model.Internal {
         /// <summary>
         /// There are no comments for Property ToMetersMultiplier in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public double ToMetersMultiplier {
             get {
@@ -543,7 +622,7 @@ namespace ActivateYourGlutes.Model.Internal {
             set {
                 this.OnToMetersMultiplierChanging(value);
                 this.ReportPropertyChanging("ToMetersMultiplier");
-                this._ToMetersMultiplier = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._ToMetersMultiplier = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("ToMetersMultiplier");
                 this.OnToMetersMultiplierChanged();
             }
@@ -560,15 +639,15 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkAccountToUnitOfLength", "Account")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkAccountToUnitOfLength", "Account")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<Account> AccountSet {
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<Account> AccountSet {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<ActivateYourGlutes.Model.Internal.Account>("FeelTheBurn.Model.Internal.fkAccountToUnitOfLength", "Account");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<ActivateYourGlutes.Model.Internal.Account>("FeelTheBurn.Model.Internal.fkAccountToUnitOfLength", "Account");
             }
             set {
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedCollection<ActivateYourGlutes.Model.Internal.Account>("FeelTheBurn.Model.Internal.fkAccountToUnitOfLength", "Account", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedCollection<ActivateYourGlutes.Model.Internal.Account>("FeelTheBurn.Model.Internal.fkAccountToUnitOfLength", "Account", value);
                 }
             }
         }
@@ -579,9 +658,9 @@ namespace ActivateYourGlutes.Model.Internal {
     /// No Metadata Documentation available.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FeelTheBurn.Model.Internal", Name="UnitOfWeight")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FeelTheBurn.Model.Internal", Name="UnitOfWeight")]
     [global::System.Serializable()]
-    public partial class UnitOfWeight : global::System.Data.Objects.DataClasses.EntityObject {
+    public partial class UnitOfWeight : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject {
         #region Factory Method
         
         /// <summary>
@@ -605,7 +684,7 @@ namespace ActivateYourGlutes.Model.Internal {
         /// <summary>
         /// There are no comments for Property UnitOfWeightId in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int UnitOfWeightId {
             get {
@@ -614,7 +693,7 @@ namespace ActivateYourGlutes.Model.Internal {
             set {
                 this.OnUnitOfWeightIdChanging(value);
                 this.ReportPropertyChanging("UnitOfWeightId");
-                this._UnitOfWeightId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._UnitOfWeightId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("UnitOfWeightId");
                 this.OnUnitOfWeightIdChanged();
             }
@@ -626,7 +705,7 @@ namespace ActivateYourGlutes.Model.Internal {
         /// <summary>
         /// There are no comments for Property Unit in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Unit {
             get {
@@ -635,7 +714,7 @@ namespace ActivateYourGlutes.Model.Internal {
             set {
                 this.OnUnitChanging(value);
                 this.ReportPropertyChanging("Unit");
-                this._Unit = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._Unit = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("Unit");
                 this.OnUnitChanged();
             }
@@ -647,7 +726,7 @@ namespace ActivateYourGlutes.Model.Internal {
         /// <summary>
         /// There are no comments for Property Description in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Description {
             get {
@@ -656,7 +735,7 @@ namespace ActivateYourGlutes.Model.Internal {
             set {
                 this.OnDescriptionChanging(value);
                 this.ReportPropertyChanging("Description");
-                this._Description = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._Description = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("Description");
                 this.OnDescriptionChanged();
             }
@@ -668,7 +747,7 @@ namespace ActivateYourGlutes.Model.Internal {
         /// <summary>
         /// There are no comments for Property ToKgMultiplier in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public double ToKgMultiplier {
             get {
@@ -677,7 +756,7 @@ namespace ActivateYourGlutes.Model.Internal {
             set {
                 this.OnToKgMultiplierChanging(value);
                 this.ReportPropertyChanging("ToKgMultiplier");
-                this._ToKgMultiplier = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._ToKgMultiplier = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("ToKgMultiplier");
                 this.OnToKgMultiplierChanged();
             }
@@ -694,15 +773,15 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkAccountToUnitOfWeight", "Account")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkAccountToUnitOfWeight", "Account")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<Account> AccountSet {
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<Account> AccountSet {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<ActivateYourGlutes.Model.Internal.Account>("FeelTheBurn.Model.Internal.fkAccountToUnitOfWeight", "Account");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<ActivateYourGlutes.Model.Internal.Account>("FeelTheBurn.Model.Internal.fkAccountToUnitOfWeight", "Account");
             }
             set {
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedCollection<ActivateYourGlutes.Model.Internal.Account>("FeelTheBurn.Model.Internal.fkAccountToUnitOfWeight", "Account", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedCollection<ActivateYourGlutes.Model.Internal.Account>("FeelTheBurn.Model.Internal.fkAccountToUnitOfWeight", "Account", value);
                 }
             }
         }
@@ -714,9 +793,9 @@ namespace ActivateYourGlutes.Model.Internal {
     /// No Metadata Documentation available.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FeelTheBurn.Model.Internal", Name="Activity")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FeelTheBurn.Model.Internal", Name="Activity")]
     [global::System.Serializable()]
-    public partial class Activity : global::System.Data.Objects.DataClasses.EntityObject {
+    public partial class Activity : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject {
         #region Factory Method
         
         /// <summary>
@@ -738,7 +817,7 @@ namespace ActivateYourGlutes.Model.Internal {
         /// <summary>
         /// There are no comments for Property ActivityId in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int ActivityId {
             get {
@@ -747,7 +826,7 @@ namespace ActivateYourGlutes.Model.Internal {
             set {
                 this.OnActivityIdChanging(value);
                 this.ReportPropertyChanging("ActivityId");
-                this._ActivityId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._ActivityId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("ActivityId");
                 this.OnActivityIdChanged();
             }
@@ -759,7 +838,7 @@ namespace ActivateYourGlutes.Model.Internal {
         /// <summary>
         /// There are no comments for Property ActivityDate in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime ActivityDate {
             get {
@@ -768,7 +847,7 @@ namespace ActivateYourGlutes.Model.Internal {
             set {
                 this.OnActivityDateChanging(value);
                 this.ReportPropertyChanging("ActivityDate");
-                this._ActivityDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._ActivityDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("ActivityDate");
                 this.OnActivityDateChanged();
             }
@@ -780,7 +859,7 @@ namespace ActivateYourGlutes.Model.Internal {
         /// <summary>
         /// There are no comments for Property Description in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute()]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Description {
             get {
@@ -789,7 +868,7 @@ namespace ActivateYourGlutes.Model.Internal {
             set {
                 this.OnDescriptionChanging(value);
                 this.ReportPropertyChanging("Description");
-                this._Description = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                this._Description = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("Description");
                 this.OnDescriptionChanged();
             }
@@ -801,7 +880,7 @@ namespace ActivateYourGlutes.Model.Internal {
         /// <summary>
         /// There are no comments for Property Title in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Title {
             get {
@@ -810,7 +889,7 @@ namespace ActivateYourGlutes.Model.Internal {
             set {
                 this.OnTitleChanging(value);
                 this.ReportPropertyChanging("Title");
-                this._Title = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._Title = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("Title");
                 this.OnTitleChanged();
             }
@@ -827,14 +906,14 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkActivityToAccount", "Account")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkActivityToAccount", "Account")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Account Account {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.Account>("FeelTheBurn.Model.Internal.fkActivityToAccount", "Account").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.Account>("FeelTheBurn.Model.Internal.fkActivityToAccount", "Account").Value;
             }
             set {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.Account>("FeelTheBurn.Model.Internal.fkActivityToAccount", "Account").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.Account>("FeelTheBurn.Model.Internal.fkActivityToAccount", "Account").Value = value;
             }
         }
 
@@ -843,13 +922,13 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.BrowsableAttribute(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<ActivateYourGlutes.Model.Internal.Account> AccountReference {
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<ActivateYourGlutes.Model.Internal.Account> AccountReference {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.Account>("FeelTheBurn.Model.Internal.fkActivityToAccount", "Account");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.Account>("FeelTheBurn.Model.Internal.fkActivityToAccount", "Account");
             }
             set {
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<ActivateYourGlutes.Model.Internal.Account>("FeelTheBurn.Model.Internal.fkActivityToAccount", "Account", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<ActivateYourGlutes.Model.Internal.Account>("FeelTheBurn.Model.Internal.fkActivityToAccount", "Account", value);
                 }
             }
         }
@@ -859,14 +938,14 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkOptionalActivityToBody", "Body")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FeelTheBurn.Model.Internal", "fkOptionalActivityToBody", "Body")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Body Body {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.Body>("FeelTheBurn.Model.Internal.fkOptionalActivityToBody", "Body").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.Body>("FeelTheBurn.Model.Internal.fkOptionalActivityToBody", "Body").Value;
             }
             set {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.Body>("FeelTheBurn.Model.Internal.fkOptionalActivityToBody", "Body").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.Body>("FeelTheBurn.Model.Internal.fkOptionalActivityToBody", "Body").Value = value;
             }
         }
 
@@ -875,13 +954,13 @@ namespace ActivateYourGlutes.Model.Internal {
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.BrowsableAttribute(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<ActivateYourGlutes.Model.Internal.Body> BodyReference {
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<ActivateYourGlutes.Model.Internal.Body> BodyReference {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.Body>("FeelTheBurn.Model.Internal.fkOptionalActivityToBody", "Body");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<ActivateYourGlutes.Model.Internal.Body>("FeelTheBurn.Model.Internal.fkOptionalActivityToBody", "Body");
             }
             set {
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<ActivateYourGlutes.Model.Internal.Body>("FeelTheBurn.Model.Internal.fkOptionalActivityToBody", "Body", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<ActivateYourGlutes.Model.Internal.Body>("FeelTheBurn.Model.Internal.fkOptionalActivityToBody", "Body", value);
                 }
             }
         }

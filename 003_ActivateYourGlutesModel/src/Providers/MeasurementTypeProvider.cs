@@ -2,7 +2,8 @@ using System;
 using System.Data;
 using System.Linq;
 using ActivateYourGlutes.Infrastructure;
-using System.Data.Objects;
+using System.Data.Entity.Core;
+using System.Data.Entity.Core.Objects;
 using System.Collections.Generic;
 
 using EntityModel = ActivateYourGlutes.Model.Internal;

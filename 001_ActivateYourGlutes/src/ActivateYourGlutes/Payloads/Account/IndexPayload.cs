@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using System.Web.Mvc;
 using ActivateYourGlutes.Payloads.Shared;
-using ActivateYourGlutes.Services.Model;
+using ActivateYourGlutes.Model.Contracts;
 
 namespace ActivateYourGlutes.Payloads.Account
 {
     public class IndexPayload
     {
-        public Services.Model.Account Account { get; set; }
+        public Model.Contracts.Account Account { get; set; }
         public HorizontalMeasurementTypesPayload HorizontalMeasurementTypesPayload { get; set; }
         public string Email { get; set; }
         /// <summary>

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ActivateYourGlutes.Services.Model;
+using ActivateYourGlutes.Model.Contracts;
 
 namespace ActivateYourGlutes.Payloads.Shared
 {

@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+
+namespace ActivateYourGlutes.Data.Model
+{
+    // UnitOfLength
+    public class UnitOfLength
+    {
+        #region Primitive Properties
+
+        public virtual int UnitOfLengthId { get; set; }
+
+        public virtual string Unit { get; set; }
+
+        public virtual string Description { get; set; }
+
+        public virtual double ToMetersMultiplier { get; set; }
+
+        #endregion
+
+        #region Navigation Properties
+
+        public virtual ICollection<Account> Accounts
+        {
+            get { return _accounts ?? (_accounts = new FixupCollection<Account>()); }
+            set { _accounts = value; }
+        }
+
+        #endregion
+
+        private ICollection<Account> _accounts;
+    }
+}

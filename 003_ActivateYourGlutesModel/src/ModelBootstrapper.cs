@@ -1,4 +1,8 @@
 using System;
+using System.Configuration;
+using System.Data.Common;
+using System.Data.SQLite;
+using System.IO;
 using System.Linq.Expressions;
 using AutoMapper;
 using CommonServiceLocator;
@@ -12,9 +16,17 @@ namespace ActivateYourGlutes.Model
         /// <summary>
         /// Registers the entity-to-contract maps; call once before any Mapper.Map use.
         /// </summary>
-        public static void Initialise()
+        public static void Initialise(params Action<IMapperConfigurationExpression>[] moreMaps)
         {
-            Mapper.Initialize(CreateMaps);
+            // AutoMapper holds one static configuration, so the other parts' maps join this one.
+            Mapper.Initialize(cfg =>
+            {
+                CreateMaps(cfg);
+                foreach (var maps in moreMaps)
+                {
+                    maps(cfg);
+                }
+            });
         }
 
         private static void CreateMaps(IMapperConfigurationExpression cfg)
@@ -47,6 +59,36 @@ namespace ActivateYourGlutes.Model
             // Custom conversion is needed because the level text must be turned into an enum.
             cfg.CreateMap<ErrorLog, Contracts.Error>()
                 .ConvertUsing(source => ConvertError(source));
+        }
+
+        /// <summary>
+        /// Makes the databases that the configuration's connection strings "ActivateYourGlutesData" and
+        /// "Membership" name from the shipped schemas, where a file is missing or holds no tables.
+        /// </summary>
+        public static void CreateDatabases()
+        {
+            CreateDatabase(new SQLiteConnection(ConfigurationManager.ConnectionStrings["ActivateYourGlutesData"].ConnectionString), "ActivateYourGlutes.sql");
+            // Membership's own SQLite library makes its file, so that no file is opened by both.
+            CreateDatabase(new Mono.Data.Sqlite.SqliteConnection(ConfigurationManager.ConnectionStrings["Membership"].ConnectionString), "Membership.sql");
+        }
+
+        private static void CreateDatabase(DbConnection connection, string schema)
+        {
+            using (connection)
+            using (var command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText = "SELECT count(*) FROM sqlite_master";
+                if (Convert.ToInt64(command.ExecuteScalar()) > 0)
+                {
+                    return;
+                }
+                using (var reader = new StreamReader(typeof(ModelBootstrapper).Assembly.GetManifestResourceStream(schema)))
+                {
+                    command.CommandText = reader.ReadToEnd();
+                }
+                command.ExecuteNonQuery();
+            }
         }
 
         /// <summary>

@@ -1,0 +1,1 @@
+<%@ Application Inherits="ActivateYourGlutes.MvcApplication" Language="C#" %>

@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Builds the solution and starts the site on http://127.0.0.1:$PORT (PORT defaults to 8080; the
+# Serves the built site on http://127.0.0.1:$PORT (PORT defaults to 8080; the
 # FastCGI host listens on the next port).
 # XSP's FastCGI host (fastcgi-mono-server4, Debian's mono-fastcgi-server4) runs the ASP.NET
 # application behind nginx: Debian's xsp4 itself cannot start on Mono 6.8, as it needs
@@ -9,7 +9,6 @@ here=$(cd "$(dirname "$0")" && pwd)
 port=${PORT:-8080}
 site=$here/src/ActivateYourGlutes
 run=$(mktemp -d)
-dotnet build "$here/../ActivateYourGlutes.slnx"
 cat > "$run/nginx.conf" <<EOF
 daemon off;
 pid $run/nginx.pid;

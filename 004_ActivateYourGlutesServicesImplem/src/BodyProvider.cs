@@ -25,6 +25,23 @@ namespace ActivateYourGlutes.Services.Implementation
         }
 
         /// <summary>
+        /// The data layer's maps to the contracts; they join ModelBootstrapper.Initialise's one
+        /// configuration.
+        /// </summary>
+        public static void CreateMaps(IMapperConfigurationExpression cfg)
+        {
+            cfg.CreateMap<Data.Model.Account, Account>();
+            cfg.CreateMap<Data.Model.Body, Body>();
+            // LocalisedValue is computed from Value and the user's settings, so it is not copied.
+            cfg.CreateMap<Data.Model.Measurement, Measurement>()
+                .ForMember(m => m.LocalisedValue, opt => opt.Ignore());
+            cfg.CreateMap<Data.Model.MeasurementType, MeasurementType>()
+                .ForMember(mt => mt.UserDefinedTypeOwner, opt => opt.MapFrom(mt => mt.Owner));
+            cfg.CreateMap<Data.Model.UnitOfLength, UnitOfLength>();
+            cfg.CreateMap<Data.Model.UnitOfWeight, UnitOfWeight>();
+        }
+
+        /// <summary>
         /// A list of the default measurement types in use by the default implementation. 
         /// </summary>
         public List<MeasurementType> DefaultMeasurementTypes

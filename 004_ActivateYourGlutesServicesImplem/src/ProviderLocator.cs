@@ -32,6 +32,8 @@ namespace ActivateYourGlutes.Services.Implementation
                 { typeof(ILocalisationProvider), CurrentUserLocalisation },
                 { typeof(ILookupProvider), () => new LookupProvider(GetInstance<IEntityModelFactory>()) },
                 { typeof(IMeasurementTypeProvider), () => new MeasurementTypeProvider(GetInstance<IEntityModelFactory>()) },
+                { typeof(Data.IEntityModelFactory), () => new Data.EntityModelFactory() },
+                { typeof(IBodyProvider), () => new BodyProvider(GetInstance<Data.IEntityModelFactory>()) },
             };
         }
 

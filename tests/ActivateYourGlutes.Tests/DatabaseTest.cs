@@ -20,7 +20,7 @@ namespace ActivateYourGlutes.Tests
     {
         static DatabaseTest()
         {
-            ModelBootstrapper.Initialise();
+            ModelBootstrapper.Initialise(BodyProvider.CreateMaps);
         }
 
         private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ActivateYourGlutes.Tests." + Guid.NewGuid());

@@ -32,9 +32,7 @@ namespace ActivateYourGlutes.Services.Implementation
         {
             cfg.CreateMap<Data.Model.Account, Account>();
             cfg.CreateMap<Data.Model.Body, Body>();
-            // LocalisedValue is computed from Value and the user's settings, so it is not copied.
-            cfg.CreateMap<Data.Model.Measurement, Measurement>()
-                .ForMember(m => m.LocalisedValue, opt => opt.Ignore());
+            cfg.CreateMap<Data.Model.Measurement, Measurement>();
             cfg.CreateMap<Data.Model.MeasurementType, MeasurementType>()
                 .ForMember(mt => mt.UserDefinedTypeOwner, opt => opt.MapFrom(mt => mt.Owner));
             cfg.CreateMap<Data.Model.UnitOfLength, UnitOfLength>();

@@ -25,6 +25,21 @@ namespace ActivateYourGlutes.Services.Implementation
         }
 
         /// <summary>
+        /// The data layer's maps to the contracts; they join ModelBootstrapper.Initialise's one
+        /// configuration.
+        /// </summary>
+        public static void CreateMaps(IMapperConfigurationExpression cfg)
+        {
+            cfg.CreateMap<Data.Model.Account, Account>();
+            cfg.CreateMap<Data.Model.Body, Body>();
+            cfg.CreateMap<Data.Model.Measurement, Measurement>();
+            cfg.CreateMap<Data.Model.MeasurementType, MeasurementType>()
+                .ForMember(mt => mt.UserDefinedTypeOwner, opt => opt.MapFrom(mt => mt.Owner));
+            cfg.CreateMap<Data.Model.UnitOfLength, UnitOfLength>();
+            cfg.CreateMap<Data.Model.UnitOfWeight, UnitOfWeight>();
+        }
+
+        /// <summary>
         /// A list of the default measurement types in use by the default implementation. 
         /// </summary>
         public List<MeasurementType> DefaultMeasurementTypes

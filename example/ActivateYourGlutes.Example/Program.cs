@@ -32,7 +32,7 @@ namespace ActivateYourGlutes.Example
             }
             Directory.CreateDirectory(args[0]);
             AppDomain.CurrentDomain.SetData("DataDirectory", Path.GetFullPath(args[0]));
-            ModelBootstrapper.Initialise();
+            ModelBootstrapper.Initialise(BodyProvider.CreateMaps);
             ModelBootstrapper.CreateDatabases();
             var locator = new ProviderLocator(() => _scope);
             ServiceLocator.SetLocatorProvider(() => locator);

@@ -22,7 +22,7 @@ namespace ActivateYourGlutes
             AppDomain.CurrentDomain.SetData("DataDirectory", dataDirectory);
 
             log4net.Config.XmlConfigurator.Configure();
-            ModelBootstrapper.Initialise();
+            ModelBootstrapper.Initialise(BodyProvider.CreateMaps);
             ModelBootstrapper.CreateDatabases();
 
             // Each request keeps its own services, so one entity context and one

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using ActivateYourGlutes.Infrastructure.MembershipServices;
 using ActivateYourGlutes.Model;
 using ActivateYourGlutes.Model.Contracts;
 using ActivateYourGlutes.Model.Providers;
@@ -32,6 +33,10 @@ namespace ActivateYourGlutes.Services.Implementation
                 { typeof(ILocalisationProvider), CurrentUserLocalisation },
                 { typeof(ILookupProvider), () => new LookupProvider(GetInstance<IEntityModelFactory>()) },
                 { typeof(IMeasurementTypeProvider), () => new MeasurementTypeProvider(GetInstance<IEntityModelFactory>()) },
+                { typeof(IMembershipService), () => new AccountMembershipService() },
+                { typeof(IAccountProvider), () => new AccountProvider(GetInstance<IEntityModelFactory>(), GetInstance<IMembershipService>()) },
+                { typeof(IErrorLogProvider), () => new ErrorLogProvider(GetInstance<IEntityModelFactory>(), GetInstance<IMembershipService>()) },
+                { typeof(IGoalProvider), () => new GoalProvider(GetInstance<IEntityModelFactory>()) },
             };
         }
 

@@ -1,9 +1,12 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Security.Principal;
 using System.Threading;
+using ActivateYourGlutes.Infrastructure.MembershipServices;
 using ActivateYourGlutes.Model;
+using ActivateYourGlutes.Model.Providers;
 using ActivateYourGlutes.Services.Implementation;
 using CommonServiceLocator;
 using Xunit;
@@ -20,6 +23,13 @@ namespace ActivateYourGlutes.Tests
     {
         static DatabaseTest()
         {
+            // Unhosted, Mono's System.Web (membership, roles) reads no App.config and, once started,
+            // hides it from ConfigurationManager too: the tests' domain is shown to it as a hosted
+            // application in the output folder, whose Web.config is a copy of App.config.
+            var domain = AppDomain.CurrentDomain;
+            domain.SetData(".appPath", domain.BaseDirectory);
+            domain.SetData(".appVPath", "/");
+            domain.SetData(".:!MonoAspNetHostedApp!:.", "yes");
             ModelBootstrapper.Initialise();
         }
 
@@ -49,6 +59,23 @@ namespace ActivateYourGlutes.Tests
         protected T Get<T>()
         {
             return ServiceLocator.Current.GetInstance<T>();
+        }
+
+        /// <summary>
+        /// Registers a user (password "secret1", e-mail userName@example.com) with the given units and
+        /// returns its account; an administrator if asked.
+        /// </summary>
+        protected Model.Contracts.Account CreateAccount(string userName, string lengthUnit = "cm", string weightUnit = "kg", bool administrator = false)
+        {
+            var lookups = Get<ILookupProvider>();
+            var accounts = Get<IAccountProvider>();
+            accounts.Create(userName, "secret1", userName + "@example.com", new DateTime(1980, 5, 17),
+                lookups.UnitsOfLength.Single(u => u.Unit == lengthUnit), lookups.UnitsOfWeight.Single(u => u.Unit == weightUnit), "dd-MM-yyyy");
+            if (administrator)
+            {
+                Get<IMembershipService>().SetAdministrator(userName, true);
+            }
+            return accounts.CurrentAccount(new GenericPrincipal(new GenericIdentity(userName), new string[0]));
         }
 
         public void Dispose()

@@ -11,7 +11,7 @@ namespace ActivateYourGlutes.Infrastructure.MembershipServices
         /// <summary>
         /// The role whose members are administrators; it is made when the first one is added.
         /// </summary>
-        public const string AdministratorsRole = "Administrators";
+        private const string AdministratorsRole = "Administrators";
 
         public bool IsAdministrator(string userName)
         {

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using ActivateYourGlutes.Infrastructure.MembershipServices;
 using ActivateYourGlutes.Model;
 using ActivateYourGlutes.Model.Contracts;
 using ActivateYourGlutes.Model.Providers;
@@ -34,7 +35,25 @@ namespace ActivateYourGlutes.Services.Implementation
                 { typeof(IMeasurementTypeProvider), () => new MeasurementTypeProvider(GetInstance<IEntityModelFactory>()) },
                 { typeof(Data.IEntityModelFactory), () => new Data.EntityModelFactory() },
                 { typeof(IBodyProvider), () => new BodyProvider(GetInstance<Data.IEntityModelFactory>()) },
+                { typeof(IMembershipService), () => new AccountMembershipService() },
+                { typeof(IAccountProvider), () => new AccountProvider(GetInstance<IEntityModelFactory>(), GetInstance<IMembershipService>()) },
+                { typeof(IErrorLogProvider), () => new ErrorLogProvider(GetInstance<IEntityModelFactory>(), GetInstance<IMembershipService>()) },
+                { typeof(IGoalProvider), () => new GoalProvider(GetInstance<IEntityModelFactory>()) },
             };
+        }
+
+        /// <summary>
+        /// Outside the site (the example, the tests), shows this domain to Mono's System.Web as a
+        /// hosted application in the program's folder: unhosted, it reads no App.config for
+        /// membership and roles and, once started, hides it from ConfigurationManager too. The
+        /// program's folder holds a copy of App.config as Web.config.
+        /// </summary>
+        public static void ShowAsHostedApplication()
+        {
+            var domain = AppDomain.CurrentDomain;
+            domain.SetData(".appPath", domain.BaseDirectory);
+            domain.SetData(".appVPath", "/");
+            domain.SetData(".:!MonoAspNetHostedApp!:.", "yes");
         }
 
         protected override object DoGetInstance(Type serviceType, string key)

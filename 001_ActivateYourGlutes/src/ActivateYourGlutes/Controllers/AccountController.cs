@@ -80,13 +80,14 @@ namespace ActivateYourGlutes.Controllers
         }
 
         [Authorize, HttpPost]
-        public ActionResult Index(string email, DateTime dateOfBirth, int unitOfLengthId, int unitOfWeightId, int[] keyIndicators)
+        public ActionResult Index(string email, DateTime? dateOfBirth, int unitOfLengthId, int unitOfWeightId, int[] keyIndicators)
         {
             var account = _accountProvider.CurrentAccount(User);
             var types = _measurementTypeProvider.MeasurementTypes(account);
             try
             {
-                _accountProvider.UpdateAccount(account, email, dateOfBirth,
+                // A missing date is left to the account's own rule, which requires one.
+                _accountProvider.UpdateAccount(account, email, dateOfBirth ?? DateTime.MinValue,
                     _lookupProvider.UnitsOfLength.First(u => u.UnitOfLengthId == unitOfLengthId),
                     _lookupProvider.UnitsOfWeight.First(u => u.UnitOfWeightId == unitOfWeightId),
                     (keyIndicators ?? new int[0]).Select(id => types.First(t => t.MeasurementTypeId == id)).ToList());

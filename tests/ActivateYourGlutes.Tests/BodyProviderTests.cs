@@ -1,15 +1,13 @@
 using System;
-using System.Data.Entity.Core;
 using System.IO;
 using System.Linq;
+using System.Security.Principal;
 using System.Xml.Linq;
 using ActivateYourGlutes.Infrastructure;
 using ActivateYourGlutes.Model;
 using ActivateYourGlutes.Model.Contracts;
 using ActivateYourGlutes.Model.Providers;
-using AutoMapper;
 using Xunit;
-using Internal = ActivateYourGlutes.Model.Internal;
 using Stored = ActivateYourGlutes.Data.Model;
 
 namespace ActivateYourGlutes.Tests
@@ -182,26 +180,24 @@ namespace ActivateYourGlutes.Tests
 
         private Account CreateAccount(string userName)
         {
-            var db = new EntityModelFactory().Model;
-            var account = Internal.Account.CreateAccount(0, userName, new DateTime(1980, 1, 1), "dd-MM-yyyy");
-            account.UnitOfLength = db.UnitOfLengthSet.First(u => u.Unit == "cm");
-            account.UnitOfWeight = db.UnitOfWeightSet.First(u => u.Unit == "lb");
-            account.PrimaryMeasurementType = db.MeasurementTypeSet.First(t => t.MeasurementTypeId == 1);
-            account.SecondaryMeasurementType = db.MeasurementTypeSet.First(t => t.MeasurementTypeId == 2);
-            db.AddToAccountSet(account);
-            db.SaveChanges();
-            return Mapper.Map<Account>(account);
+            var account = CreateAccount(userName, "cm", "lb");
+            var accounts = Get<IAccountProvider>();
+            accounts.UpdateAccount(account, userName + "@example.com", account.DateOfBirth, account.UnitOfLength, account.UnitOfWeight,
+                Get<IMeasurementTypeProvider>().MeasurementTypes(account).Where(t => t.MeasurementTypeId < 3));
+            return accounts.CurrentAccount(new GenericPrincipal(new GenericIdentity(userName), new string[0]));
         }
 
+        /// <summary>
+        /// A goal set through GoalProvider, which takes the target in the account's units; the
+        /// target here is in storage units.
+        /// </summary>
         private int AddGoal(Account account, int typeId, double target, bool decreaseTo)
         {
-            var db = new EntityModelFactory().Model;
-            var goal = Internal.Goal.CreateGoal(0, DateTime.Now, target, decreaseTo, true);
-            goal.AccountReference.EntityKey = new EntityKey("ActivateYourGlutesEntities.AccountSet", "AccountId", account.AccountId);
-            goal.MeasurementTypeReference.EntityKey = new EntityKey("ActivateYourGlutesEntities.MeasurementTypeSet", "MeasurementTypeId", typeId);
-            db.AddToGoalSet(goal);
-            db.SaveChanges();
-            return goal.GoalId;
+            var type = Get<IMeasurementTypeProvider>().GetById(account, typeId);
+            var entered = type.IsWeight ? target / account.UnitOfWeight.ToKgMultiplier : type.IsLength ? target / account.UnitOfLength.ToMetersMultiplier : target;
+            Get<IGoalProvider>().Add(new Goal { MeasurementType = type, TargetValue = entered, DecreaseTo = decreaseTo }, account,
+                new UserLocaleSettings { UnitOfLength = account.UnitOfLength, UnitOfWeight = account.UnitOfWeight });
+            return Saved<Stored.Goal>().Max(g => g.GoalId);
         }
     }
 }

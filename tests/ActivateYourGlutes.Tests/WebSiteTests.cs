@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -81,6 +82,32 @@ namespace ActivateYourGlutes.Tests
             var refused = Post("/Account/LogOn", "userName", name, "password", "wrong");
             Assert.Contains("validation-summary-errors", refused);
             Assert.Contains("Your account: " + name, Post("/Account/LogOn", "userName", name, "password", "secret1"));
+        }
+
+        [Fact]
+        public void UnhandledErrorsAreWrittenToTheErrorLog()
+        {
+            var database = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../001_ActivateYourGlutes/src/ActivateYourGlutes/App_Data/ActivateYourGlutes.db");
+            Func<long> logged = () =>
+            {
+                using (var connection = new SQLiteConnection("data source=" + Path.GetFullPath(database)))
+                using (var command = new SQLiteCommand("SELECT count(*) FROM ErrorLog WHERE Level = 'ERROR' AND Exception LIKE '%InvalidOperationException%'", connection))
+                {
+                    connection.Open();
+                    return (long)command.ExecuteScalar();
+                }
+            };
+            var before = logged();
+
+            // A unit that is not offered fails past the form's validation.
+            var response = _browser.PostAsync("/Account/Register", new FormUrlEncodedContent(new Dictionary<string, string>
+            {
+                { "userName", "nobody" }, { "email", "nobody@example.com" }, { "password", "secret1" }, { "confirmPassword", "secret1" },
+                { "dateOfBirth", "1980-01-01" }, { "acceptTerms", "true" }, { "unitOfLengthId", "999" }, { "unitOfWeightId", "1" }
+            })).Result;
+
+            Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
+            Assert.Equal(before + 1, logged());
         }
 
         public void Dispose()

@@ -103,23 +103,23 @@ namespace ActivateYourGlutes.Controllers
         private IndexPayload IndexPayload(string success)
         {
             var account = _accountProvider.CurrentAccount(User);
-            var units = Units(account.UnitOfLength.UnitOfLengthId, account.UnitOfWeight.UnitOfWeightId);
-            units.Account = account;
-            units.Email = _accountProvider.EmailForAccount(account);
-            units.Success = success;
-            units.LocaleSettings = new UserLocaleSettings
+            var payload = Units(account.UnitOfLength.UnitOfLengthId, account.UnitOfWeight.UnitOfWeightId);
+            payload.Account = account;
+            payload.Email = _accountProvider.EmailForAccount(account);
+            payload.Success = success;
+            payload.LocaleSettings = new UserLocaleSettings
             {
                 DateFormat = account.LocalDateFormat,
                 UnitOfLength = account.UnitOfLength,
                 UnitOfWeight = account.UnitOfWeight
             };
-            units.HorizontalMeasurementTypesPayload = new HorizontalMeasurementTypesPayload
+            payload.HorizontalMeasurementTypesPayload = new HorizontalMeasurementTypesPayload
             {
                 IncludeButton = true,
                 MeasurementTypes = _measurementTypeProvider.MeasurementTypes(account),
                 SelectedTypes = new[] { account.PrimaryMeasurementType, account.SecondaryMeasurementType }.Where(t => t != null).ToList()
             };
-            return units;
+            return payload;
         }
 
         /// <summary>

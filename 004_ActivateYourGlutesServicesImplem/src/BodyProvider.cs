@@ -235,7 +235,7 @@ namespace ActivateYourGlutes.Services.Implementation
                     bodyToAdd.Account.PrimaryMeasurementType.MeasurementTypeId).FirstOrDefault();
 
                 if (measureForDescription != null)
-                    bodyActivityDescription = String.Format("{0} recorded as {1}", typeDescription, measureForDescription.Value);
+                    bodyActivityDescription = String.Format("{0} recorded as {1}", typeDescription, measureForDescription.LocalisedValue);
             }
 
             Data.Model.Activity activity = new Data.Model.Activity()

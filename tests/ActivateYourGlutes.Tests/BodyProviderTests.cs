@@ -34,12 +34,12 @@ namespace ActivateYourGlutes.Tests
             Assert.Equal("Body fat must be in the range 1 to 100", refused.Errors["MT_2"]);
             Assert.Equal(0, bodies.TotalBodiesForAccount(ann));
 
-            bodies.Add(Entry(ann, DateTime.Now, 89.5, 25));
+            bodies.Add(Entry(ann, DateTime.Now, 160 * Lb, 25));
 
             var activity = Saved<Stored.Activity>().Single();
             Assert.Equal("Body measurements logged", activity.Title);
-            Assert.Equal("Weight recorded as 89.5", activity.Description);
-            Assert.Equal(new[] { 89.5, 25 }, activity.Body.Measurements.Select(m => m.Value).OrderByDescending(v => v));
+            Assert.Equal("Weight recorded as 160", activity.Description);
+            Assert.Equal(new[] { 160 * Lb, 25 }, activity.Body.Measurements.Select(m => m.Value).OrderByDescending(v => v));
             Assert.Equal(new[] { reached }, Saved<Stored.Goal>().Where(g => g.AchievedOn != null).Select(g => g.GoalId));
         }
 
@@ -158,16 +158,16 @@ namespace ActivateYourGlutes.Tests
         }
 
         /// <summary>
-        /// A body whose values[i] is of the shipped type i + 1; a value of 0 is left out.
+        /// A body whose values[i] is of the shipped type i + 1, as the provider gives it; a value of 0 is left out.
         /// </summary>
-        private static Body Entry(Account account, DateTime date, params double[] values)
+        private Body Entry(Account account, DateTime date, params double[] values)
         {
             var body = new Body { Account = account, EntryDate = date };
             for (int i = 0; i < values.Length; i++)
             {
                 if (values[i] != 0)
                 {
-                    body.Measurements.Add(new Measurement { Value = values[i], MeasurementType = new MeasurementType { MeasurementTypeId = i + 1 } });
+                    body.Measurements.Add(new Measurement { Value = values[i], MeasurementType = Get<IMeasurementTypeProvider>().GetById(account, i + 1) });
                 }
             }
             return body;

@@ -78,6 +78,13 @@ namespace ActivateYourGlutes.Tests
             Assert.Contains("new@example.com", changed);
             Assert.Contains("05-04-1981", changed);
 
+            // A refused change is shown with the account as it is stored.
+            var refusedChange = Post("/Account/Index", "email", "new@example.com", "dateOfBirth", "",
+                "unitOfLengthId", "2", "unitOfWeightId", "2", "keyIndicators", "1");
+            Assert.Contains("Date of birth is required", refusedChange);
+            Assert.Contains("Born on 05-04-1981", refusedChange);
+            Assert.Contains("Unit of weight (kg)", refusedChange);
+
             _browser.GetAsync("/Account/LogOff").Wait();
             var refused = Post("/Account/LogOn", "userName", name, "password", "wrong");
             Assert.Contains("validation-summary-errors", refused);

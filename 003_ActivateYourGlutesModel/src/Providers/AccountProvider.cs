@@ -96,12 +96,12 @@ namespace ActivateYourGlutes.Model.Providers
         public void UpdateAccount(Account forAccount, string email, DateTime exact, UnitOfLength unitOfLength, UnitOfWeight unitOfWeight, IEnumerable<MeasurementType> keyIndicators)
         {
             var account = Db.AccountSet.Where(ac => ac.AccountId == forAccount.AccountId).First();
-            account.DateOfBirth = exact;
-            var errors = account.Validate();
+            var errors = new EntityModel.Account { Username = account.Username, DateOfBirth = exact }.Validate();
             if (errors.Count > 0)
             {
                 throw new ValidationException(errors);
             }
+            account.DateOfBirth = exact;
 
             account.UnitOfLength = Db.UnitOfLengthSet.Where(u => u.UnitOfLengthId == unitOfLength.UnitOfLengthId).First();
             account.UnitOfWeight = Db.UnitOfWeightSet.Where(u => u.UnitOfWeightId == unitOfWeight.UnitOfWeightId).First();

@@ -32,7 +32,7 @@ namespace ActivateYourGlutes.Tests
             var dayFirst = new UserLocaleSettings { DateFormat = "dd-MM-yyyy" };
             var monthFirst = new UserLocaleSettings { DateFormat = "MM-dd-yyyy" };
 
-            Assert.Equal("dd-MM-yyyy hh:mm:ss", dayFirst.DateTimeFormat);
+            Assert.Equal("dd-MM-yyyy HH:mm:ss", dayFirst.DateTimeFormat);
             Assert.Equal("dd-mm-yy", dayFirst.JQueryDateFormat);
             Assert.Equal("mm-dd-yy", monthFirst.JQueryDateFormat);
             Assert.Equal("mm-dd-yy", new UserLocaleSettings().JQueryDateFormat);

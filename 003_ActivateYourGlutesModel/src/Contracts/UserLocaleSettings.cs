@@ -5,8 +5,8 @@ namespace ActivateYourGlutes.Model.Contracts
 		public string DateFormat { get; set; }
         public string DateTimeFormat
         {
-            // Appends a 12-hour time pattern to the date format, with no AM/PM marker.
-            get { return DateFormat + " hh:mm:ss"; }
+            // Appends a 24-hour time pattern to the date format.
+            get { return DateFormat + " HH:mm:ss"; }
         }
         public string JQueryDateFormat
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using ActivateYourGlutes.Data;
@@ -381,8 +382,9 @@ namespace ActivateYourGlutes.Services.Implementation
                 Repository.EagerlyLoadedEntities("Measurements", "Measurements.MeasurementType", "Account")
                 .Where(b => b.BodyId == id).FirstOrDefault();
 
-            // With an unknown id, body is null and this line throws a NullReferenceException, not
-            // an AuthorizationException.
+            // An unknown id gives no body.
+            if (body == null) return null;
+
             if (body.Account.AccountId != requestingAccount.AccountId)
                 throw new AuthorizationException("Attempt to edit an item that the current user does not have access to");
 
@@ -453,18 +455,16 @@ namespace ActivateYourGlutes.Services.Implementation
             {
                 writer.WriteStartElement("item");
 
-                // "hh" is the 12-hour clock with no AM/PM marker, so morning and evening times of
-                // the same day give the same text.
-                writer.WriteAttributeString("entryDate", b.EntryDate.ToString("yyyy-MM-dd hh:mm:ss"));
+                // "HH" is the 24-hour clock, so morning and evening times of the same day differ.
+                writer.WriteAttributeString("entryDate", b.EntryDate.ToString("yyyy-MM-dd HH:mm:ss"));
 
                 foreach (Measurement m in b.Measurements)
                 {
                     writer.WriteStartElement("measurement");
                     writer.WriteAttributeString("description", m.MeasurementType.Description);
 
-                    // Values are written with the current culture's number format, so the decimal
-                    // separator varies with the server culture.
-                    writer.WriteAttributeString("value", m.LocalisedValue.ToString());
+                    // Values are written with the invariant number format, whatever the server culture.
+                    writer.WriteAttributeString("value", m.LocalisedValue.ToString(CultureInfo.InvariantCulture));
 
                     writer.WriteEndElement();
 

@@ -153,7 +153,7 @@ namespace ActivateYourGlutes.Tests
             bodies.ToXml(ann, stream);
 
             var xml = XDocument.Load(new MemoryStream(stream.ToArray())).Root.ToString(SaveOptions.DisableFormatting);
-            Assert.Equal("<results><item entryDate=\"2026-01-02 03:30:00\"><measurement description=\"Weight\" value=\"200\" />"
+            Assert.Equal("<results><item entryDate=\"2026-01-02 15:30:00\"><measurement description=\"Weight\" value=\"200\" />"
                 + "<measurement description=\"Body fat\" value=\"25\" /></item></results>", xml);
         }
 

@@ -26,7 +26,7 @@ namespace ActivateYourGlutes.Tests
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
 
-            var script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../001_ActivateYourGlutes/serve-site.sh");
+            var script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../serve-site.sh");
             var start = new ProcessStartInfo("setsid", "bash " + Path.GetFullPath(script)) { UseShellExecute = false };
             start.EnvironmentVariables["PORT"] = port.ToString();
             _site = Process.Start(start);
@@ -94,7 +94,7 @@ namespace ActivateYourGlutes.Tests
         [Fact]
         public void UnhandledErrorsAreWrittenToTheErrorLog()
         {
-            var database = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../001_ActivateYourGlutes/src/ActivateYourGlutes/App_Data/ActivateYourGlutes.db");
+            var database = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../src/ActivateYourGlutes/App_Data/ActivateYourGlutes.db");
             Func<long> logged = () =>
             {
                 using (var connection = new SQLiteConnection("data source=" + Path.GetFullPath(database)))

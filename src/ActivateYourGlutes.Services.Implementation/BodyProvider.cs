@@ -399,8 +399,8 @@ namespace ActivateYourGlutes.Services.Implementation
         {
             IRepository<Data.Model.Measurement> mRepository = GetRepository<Data.Model.Measurement>();
 
-            Body emptyBody = new Body();
-            emptyBody.EntryDate = DateTime.Now;
+            Body consolidatedBody = new Body();
+            consolidatedBody.EntryDate = DateTime.Now;
 
             List<Data.Model.MeasurementType> types = GetMeasurementTypes(account);
 
@@ -417,14 +417,14 @@ namespace ActivateYourGlutes.Services.Implementation
 
                 if (measureResult != null)
                 {
-                    emptyBody.Measurements.Add(Mapper.Map<Data.Model.Measurement, Measurement>(measureResult));
+                    consolidatedBody.Measurements.Add(Mapper.Map<Data.Model.Measurement, Measurement>(measureResult));
                 }
             }
 
-            if (!emptyBody.Measurements.Any())
-                emptyBody = null;
+            if (!consolidatedBody.Measurements.Any())
+                consolidatedBody = null;
 
-            return emptyBody;
+            return consolidatedBody;
         }
 
         /// <summary>

@@ -42,20 +42,20 @@ namespace ActivateYourGlutes.Services.Implementation
             // copies nothing.
             if (properties == null || properties.Length == 0) throw new ArgumentNullException("properties");
 
-            Type ty = destination.GetType();
-            Type mt = source.GetType();
+            Type destinationType = destination.GetType();
+            Type sourceType = source.GetType();
 
-            foreach (string field in properties)
+            foreach (string propertyName in properties)
             {
-                var ep = ty.GetProperty(field);
-                var mp = mt.GetProperty(field);
+                var destinationProperty = destinationType.GetProperty(propertyName);
+                var sourceProperty = sourceType.GetProperty(propertyName);
 
-                if (ep == null || mp == null)
+                if (destinationProperty == null || sourceProperty == null)
                 {
                     throw new Model.ModelException("Source and/or destination properties do not exist");
                 }
 
-                if (ep.PropertyType != mp.PropertyType)
+                if (destinationProperty.PropertyType != sourceProperty.PropertyType)
                 {
                     throw new Model.ModelException("Properties exist on both source and destination but are of differing types");
                 }
@@ -63,7 +63,7 @@ namespace ActivateYourGlutes.Services.Implementation
                 // Each property must exist on both objects with exactly the same declared type, so
                 // an int will not be copied into an int? property. Properties are copied in the
                 // order given, and a later failure leaves the earlier ones already written.
-                ep.SetValue(destination, mp.GetValue(source, null), null);
+                destinationProperty.SetValue(destination, sourceProperty.GetValue(source, null), null);
             }
         }
 

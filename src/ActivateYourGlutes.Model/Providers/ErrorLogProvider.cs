@@ -19,9 +19,9 @@ namespace ActivateYourGlutes.Model.Providers
 
             // Sorting must come before Skip/Take so pages follow newest-first order. Offset counts
             // rows, not pages: offset 20 with pageSize 10 returns the 21st to 30th newest entries.
-            var retVal =
+            var errorLogs =
                 Db.ErrorLogSet.OrderByDescending(e => e.Date).Skip(offset).Take(pageSize).ToList();
-            return Mapper.Map<IEnumerable<Internal.ErrorLog>, IEnumerable<Error>>(retVal);
+            return Mapper.Map<IEnumerable<Internal.ErrorLog>, IEnumerable<Error>>(errorLogs);
         }
         
         /// <summary>
@@ -36,8 +36,7 @@ namespace ActivateYourGlutes.Model.Providers
         {
             AuthorizeAccountAsAdministrator(deletingAccount);
 
-            var retVal = Db.ErrorLogSet.ToList();
-            foreach (var errorLog in retVal)
+            foreach (var errorLog in Db.ErrorLogSet.ToList())
             {
                 Db.DeleteObject(errorLog);
             }

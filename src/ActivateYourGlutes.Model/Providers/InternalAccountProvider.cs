@@ -19,12 +19,11 @@ namespace ActivateYourGlutes.Model.Providers
             var username = user.Identity.Name;
             // Loads the units and both measurement types up front so conversions and display do
             // not need lazy loading.
-            var account = Db.AccountSet.Include("UnitOfLength")
-                                       .Include("UnitOfWeight")
-                                       .Include("PrimaryMeasurementType")
-                                       .Include("SecondaryMeasurementType")
-                                       .Where(ac => ac.Username == username).FirstOrDefault();
-            return account;
+            return Db.AccountSet.Include("UnitOfLength")
+                                .Include("UnitOfWeight")
+                                .Include("PrimaryMeasurementType")
+                                .Include("SecondaryMeasurementType")
+                                .Where(ac => ac.Username == username).FirstOrDefault();
         }
     }
 }

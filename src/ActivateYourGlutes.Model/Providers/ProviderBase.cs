@@ -80,8 +80,7 @@ namespace ActivateYourGlutes.Model.Providers
         {
             // Returns the system types (no owner) together with the types this account defined.
             // Including the owner lets the filter and later reads see it without a second query.
-            var types = Db.MeasurementTypeSet.Include("UserDefinedTypeOwner").Where(mt => mt.UserDefinedTypeOwner == null || mt.UserDefinedTypeOwner.AccountId == forAccount.AccountId).ToList();
-            return types;
+            return Db.MeasurementTypeSet.Include("UserDefinedTypeOwner").Where(mt => mt.UserDefinedTypeOwner == null || mt.UserDefinedTypeOwner.AccountId == forAccount.AccountId).ToList();
         }
     }
 }
